@@ -16,6 +16,7 @@ public class AdColonyControl : MonoBehaviour
     void Start ()
     {
         ConfigureAds();
+        RegisterForAdsCallbacks();
     }
 
     void ConfigureAds()
@@ -42,6 +43,8 @@ public class AdColonyControl : MonoBehaviour
 
     void RegisterForAdsCallbacks()
     {
+        // Shows each requested ad once it is loaded.
+        Ads.OnRequestInterstitial += (InterstitialAd ad) => Ads.ShowAd(ad);
         // Shows the zone, reward name and amount in tt once a reward is granted.
         Ads.OnRewardGranted += (string zoneId, bool success, string name, int amount) =>
         {

@@ -4,7 +4,7 @@ using UnityEngine.Events;
 public class AutoModeControl : MonoBehaviour
 {
     private LocalDataControl LocalData_Control;
-    private UnityAdsControl UnityAds_Control;
+    private AdColonyManager UnityAds_Control;
 
     public DialogClass AdsFial_Dialog;
     public AutoWorkControl AutoWork_Control;
@@ -14,7 +14,7 @@ public class AutoModeControl : MonoBehaviour
     private void Start()
     {
         LocalData_Control = FindObjectOfType<LocalDataControl>();
-        UnityAds_Control = FindObjectOfType<UnityAdsControl>();
+        UnityAds_Control = FindObjectOfType<AdColonyManager>();
     }
 
     private void Update()
@@ -51,7 +51,7 @@ public class AutoModeControl : MonoBehaviour
         Dialog.gameObject.SetActive(false);
         // SetAuto is handed over as the ad callback, so auto mode starts from that callback.
         Auto_Action = SetAuto;
-        UnityAds_Control.ShowRewardedAd(Auto_Action);
+        UnityAds_Control.RequestAd(Auto_Action);
     }
 
     public void SetAuto()

@@ -390,7 +390,7 @@ public class LocalDataControl : MonoBehaviour {
 
 	/// <summary>
 	/// Choice Index 0 maps to status 1 and anything else to 2, with the same OpenStatus rule as
-	/// SetEventSelect, on the current slot. Points go to slot beau + 1 when beau is -1 or more.
+	/// SetEventSelect, on the current slot. Points go to slot beau + 1 when beau is 0 or more.
 	/// </summary>
 	public void SaveEventData(SelectClass _Data, StoryPlayerData StoryPlayer_Data) {
 		int _Status = (_Data.Index == 0 ? 1 : 2);
@@ -408,13 +408,13 @@ public class LocalDataControl : MonoBehaviour {
 			LocalGameCharacterData_Arr [_Data.beau + 1].Socre += _Data.Point;
 		}
 
-		// Writes the slot numbered beau and the current slot, once if they are the same.
-		if (_Data.beau == StoryPlayer_Data.Character_Index) {
-			string CharacherData =JsonMapper.ToJson(LocalGameCharacterData_Arr [_Data.beau]);
-			PlayerPrefs.SetString("LocalGameCharacterData_"+_Data.beau, CharacherData);
+		// Writes the slot numbered beau + 1 and the current slot, once if they are the same.
+		if (_Data.beau + 1 == StoryPlayer_Data.Character_Index) {
+			string CharacherData =JsonMapper.ToJson(LocalGameCharacterData_Arr [_Data.beau + 1]);
+			PlayerPrefs.SetString("LocalGameCharacterData_"+(_Data.beau + 1), CharacherData);
 		} else {
-			string CharacherData = JsonMapper.ToJson (LocalGameCharacterData_Arr [_Data.beau]);
-			PlayerPrefs.SetString ("LocalGameCharacterData_" + _Data.beau, CharacherData);
+			string CharacherData = JsonMapper.ToJson (LocalGameCharacterData_Arr [_Data.beau + 1]);
+			PlayerPrefs.SetString ("LocalGameCharacterData_" + (_Data.beau + 1), CharacherData);
 			CharacherData = JsonMapper.ToJson (LocalGameCharacterData_Arr [StoryPlayer_Data.Character_Index]);
 			PlayerPrefs.SetString ("LocalGameCharacterData_" + StoryPlayer_Data.Character_Index, CharacherData);
 		}
@@ -501,7 +501,7 @@ public class LocalDataControl : MonoBehaviour {
 	/// <summary>
 	/// Seconds since the Unix epoch, with the epoch taken in local time.
 	/// </summary>
-	private int DateTimeToStamp(DateTime time)   
+	public int DateTimeToStamp(DateTime time)   
 	{
 		DateTime d = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)); 
 		int t = (int)(time - d).TotalSeconds;   

@@ -47,10 +47,12 @@ public class ScaleControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each new scene has its own camera, so the size is applied again.
+	/// Each new scene has its own camera, so the size is applied again, and its ScaleChange
+	/// objects are scaled once.
 	/// </summary>
 	public void OnLevelWasLoaded(int level) {
 		ResetCameraScale();
+		ResetAllScale();
 	}
 
 	public void ResetCameraScale() {
