@@ -249,7 +249,7 @@ namespace UnityEngine {
 				method = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				methods[(b.GetType(), message)] = method;
 			}
-			method?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : args, null);
+			method?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args.Length == 0 ? null : args, null);
 		}
 
 		private static void Remove(Object obj) {
