@@ -168,12 +168,7 @@ namespace UnityEngine {
 			time += FrameTime;
 			List<Action> due = later;
 			later = new List<Action>();
-			foreach (MonoBehaviour b in Live()) {
-				if (!b.started && Runs(b)) {
-					b.started = true;
-					Call(b, "Start");
-				}
-			}
+			StartDue();
 			foreach (MonoBehaviour b in Live()) if (b.started && Runs(b)) Call(b, "FixedUpdate");
 			foreach (MonoBehaviour b in Live()) if (b.started && Runs(b)) Call(b, "Update");
 			foreach (Routine r in routines.ToArray()) {
@@ -190,10 +185,11 @@ namespace UnityEngine {
 			for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--) Frame();
 		}
 
-		/// <summary>A tap on an active object: an interactable Button's onClick, else its behaviours' OnMouseDown.</summary>
+		/// <summary>A tap on an active object, after the Starts that are due, as Unity handles it in an update: an interactable Button's onClick, else its behaviours' OnMouseDown.</summary>
 		public static void Tap(string name) {
 			GameObject target = Find(name);
 			if (target == null) throw new ArgumentException("no active object " + name);
+			StartDue();
 			Button button = target.GetComponent<Button>();
 			if (button != null) {
 				if (button.interactable) button.onClick.Invoke();
@@ -236,6 +232,15 @@ namespace UnityEngine {
 
 		private static IEnumerable<MonoBehaviour> Live() {
 			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
+		}
+
+		private static void StartDue() {
+			foreach (MonoBehaviour b in Live()) {
+				if (!b.started && Runs(b)) {
+					b.started = true;
+					Call(b, "Start");
+				}
+			}
 		}
 
 		private static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }

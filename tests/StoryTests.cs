@@ -32,7 +32,7 @@ public class StoryTests : GameTest {
 		ToStory();
 		Assert.Equal(Lines[0].selectA, Text("Select_A_Txt"));
 		Assert.Equal(Lines[0].selectB, Text("Select_B_Txt"));
-		Tap("Next_Btn");
+		Find<StoryPlayer>().NextLine();
 		Assert.Equal(Lines[0].Text, Text("Story_Txt"));
 		Tap("Select_B");
 		Assert.Null(Obj("Select_A"));
