@@ -5,14 +5,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: runs the Logo scene, then plays the commands read from standard input, one a line:
-/// tap NAME, type NAME TEXT, wait SECONDS, look, focus on|off, quit. With no input it runs the
-/// Logo scene until its first scene change.
+/// The start: runs the Logo scene, or the scene its argument names (AdColony), then plays the
+/// commands read from standard input, one a line: tap NAME, type NAME TEXT, wait SECONDS, look,
+/// focus on|off, quit. With no input it runs the Logo scene until its first scene change.
 /// </summary>
 public static class Example {
 
-	public static void Main() {
-		Scenes.Start("playerprefs.json");
+	public static void Main(string[] args) {
+		Scenes.Start("playerprefs.json", args.Length > 0 ? args[0] : "Logo");
 		string line = Console.ReadLine();
 		if (line == null) {
 			RunLogo();

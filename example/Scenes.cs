@@ -9,14 +9,14 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes {
 
-	public static readonly string[] BuildOrder = { "Logo", "Name", "Story", "Main", "Work", "AllOver" };
+	public static readonly string[] BuildOrder = { "Logo", "Name", "Story", "Main", "Work", "AllOver", "AdColony" };
 
-	/// <summary>A fresh engine with its own PlayerPrefs file, running the Logo scene.</summary>
-	public static void Start(string prefsPath) {
+	/// <summary>A fresh engine with its own PlayerPrefs file, running the Logo scene, or the one named.</summary>
+	public static void Start(string prefsPath, string scene = "Logo") {
 		EngineHost.Reset(prefsPath);
 		EngineHost.Scenes = BuildOrder;
 		EngineHost.BuildScene = Build;
-		Application.LoadLevel("Logo");
+		Application.LoadLevel(scene);
 		EngineHost.Frame();
 	}
 
@@ -28,6 +28,7 @@ public static class Scenes {
 		case "Story": case "AllOver": Story(); break;
 		case "Main": MainScene(); break;
 		case "Work": Work(); break;
+		case "AdColony": AdColonyScene(); break;
 		}
 		Console.WriteLine("scene: " + scene);
 	}
@@ -174,6 +175,15 @@ public static class Scenes {
 		page.Home_Btn = Btn("Home_Btn", null, page.ChangeToMainConfirm);
 		page.HomeDialog = Dialog("HomeDialog", null, page.ChangeToMain, null).gameObject;
 		Obj("Work_Bg").AddComponent<ScaleChange>();
+	}
+
+	/// <summary>The AdColony test control's own scene, apart from AdColonyManager's zones.</summary>
+	private static void AdColonyScene() {
+		AdColonyControl control = Obj("AdColony").AddComponent<AdColonyControl>();
+		control.appID = "app_example";
+		control.zoneID = "zone_example";
+		control.tt = Txt("Ads_Txt", null, "");
+		Btn("Request_Btn", null, control.RequestAd);
 	}
 
 	private static GameObject Obj(string name, GameObject parent = null, bool active = true) {

@@ -1,24 +1,18 @@
 using AdColony;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class AdsTests : GameTest {
 
 	[Fact]
 	public void AdColonyControlShowsTheRequestThenTheReward() {
-		GameObject obj = new GameObject("Ads");
-		AdColonyControl control = obj.AddComponent<AdColonyControl>();
-		control.appID = "app";
-		control.zoneID = "zone";
-		control.tt = obj.AddComponent<Text>();
+		Scenes.Start(prefs, "AdColony");
 		Ads.RewardName = "Gem";
 		Ads.RewardAmount = 3;
+		EngineHost.Tap("Request_Btn");
+		Assert.Equal("調用AdColony影片廣告", Text("Ads_Txt"));
 		Frame();
-		control.RequestAd();
-		Assert.Equal("調用AdColony影片廣告", control.tt.text);
-		Frame();
-		Assert.Equal("完成影片廣告:zone Gem 3", control.tt.text);
+		Assert.Equal("完成影片廣告:zone_example Gem 3", Text("Ads_Txt"));
 	}
 
 	[Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>Each test gets a fresh engine running the Logo scene, with its own PlayerPrefs file.</summary>
 public abstract class GameTest {
-	private readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+	protected readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
 
 	protected GameTest() { Scenes.Start(prefs); }
 
