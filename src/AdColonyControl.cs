@@ -32,13 +32,13 @@ public class AdColonyControl : MonoBehaviour
     {
         tt.text = "調用AdColony影片廣告";
 
-        AdOptions appOptions = new AdOptions();
+        AdOptions adOptions = new AdOptions();
 
         // Asks AdColony to show its own popups before and after the ad.
-        appOptions.ShowPrePopup = true;
-        appOptions.ShowPostPopup = true;
+        adOptions.ShowPrePopup = true;
+        adOptions.ShowPostPopup = true;
 
-        Ads.RequestInterstitialAd(zoneID, appOptions);
+        Ads.RequestInterstitialAd(zoneID, adOptions);
     }
 
     void RegisterForAdsCallbacks()

@@ -4,7 +4,7 @@ using UnityEngine.Events;
 public class AutoModeControl : MonoBehaviour
 {
     private LocalDataControl LocalData_Control;
-    private AdColonyManager UnityAds_Control;
+    private AdColonyManager AdColony_Manager;
 
     public DialogClass AdsFial_Dialog;
     public AutoWorkControl AutoWork_Control;
@@ -14,7 +14,7 @@ public class AutoModeControl : MonoBehaviour
     private void Start()
     {
         LocalData_Control = FindObjectOfType<LocalDataControl>();
-        UnityAds_Control = FindObjectOfType<AdColonyManager>();
+        AdColony_Manager = FindObjectOfType<AdColonyManager>();
     }
 
     private void Update()
@@ -28,7 +28,7 @@ public class AutoModeControl : MonoBehaviour
         {
             SetAuto();
         }
-        else if (UnityAds_Control.GetRewardAds())
+        else if (AdColony_Manager.GetRewardAds())
         {
             // The dialog is offered only when an ad reports as available; otherwise the failure
             // dialog shows.
@@ -51,7 +51,7 @@ public class AutoModeControl : MonoBehaviour
         Dialog.gameObject.SetActive(false);
         // SetAuto is handed over as the ad callback, so auto mode starts from that callback.
         Auto_Action = SetAuto;
-        UnityAds_Control.RequestAd(Auto_Action);
+        AdColony_Manager.RequestAd(Auto_Action);
     }
 
     public void SetAuto()
